@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class Scene
 {
-    public List<GameObject> objects = new List<GameObject>();
+    List<GameObject> objects = new List<GameObject>();
     public GameObject player;
 
     public Scene()
