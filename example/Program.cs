@@ -22,11 +22,9 @@ while (!quit && (line = Console.ReadLine()) != null)
         scene.Frame(1f / 60, words.FirstOrDefault(w => GameObject.Find(w) != null), words);
     }
 
-    string Shown(params string[] names) =>
-        string.Join(" ", names.Where(n => GameObject.Find(n).transform.localScale.x > 0));
     Console.WriteLine($"player {scene.player.transform.position}"
         + $" | lines: {string.Join(" ", new[] { "Cheat_line", "Cheat_line2" }.Where(n => GameObject.Find(n).GetComponent<LineRenderer>().enabled))}"
-        + $" | shown: {Shown("EndingText", "End", "Dynamite")}"
+        + $" | shown: {string.Join(" ", new[] { "EndingText", "End", "Dynamite" }.Where(n => GameObject.Find(n).transform.localScale.x > 0))}"
         + $" | ball gravity: {(GameObject.Find("Ball").GetComponent<Rigidbody>().useGravity ? "on" : "off")}"
         + $" | opened: {string.Join(" ", Enumerable.Range(1, 6).Where(i => GameObject.Find("Mystery_box_" + i).transform.position.y == -200))}"
         + string.Concat(Enumerable.Range(1, 6).Select(i => (i, t: GameObject.Find("Event" + i).GetComponent<Text>().text))
