@@ -169,6 +169,11 @@ public class RandomEvent : MonoBehaviour
                 event6.GetComponent<Text>().text = EventHolder(eventDice);
                 Box6.transform.position = new Vector3(0, -200, 25);
             }
+
+            else //not a box: no event
+            {
+                eventDice = 0;
+            }
             
         }
 
@@ -207,7 +212,6 @@ public class RandomEvent : MonoBehaviour
         // An event starts only while its own flag is off. At most one event starts per frame.
         if (eventDice == 1 && isSpeedSlow == false)
         {
-            controller.Move(moveDirection * Time.deltaTime);
             isSpeedSlow = true;
 
         }
@@ -291,6 +295,13 @@ public class RandomEvent : MonoBehaviour
             }
             // The text for every box is cleared whenever the shared timer runs out.
             clearAllText();
+        }
+
+
+        // Half speed on every frame of the slow event; the frame that ends it moves above.
+        if (isSpeedSlow == true)
+        {
+            controller.Move(moveDirection * Time.deltaTime);
         }
 
 

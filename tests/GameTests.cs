@@ -65,16 +65,20 @@ public class GameTests
     }
 
     [Fact]
-    public void SlowEventMovesHalfAStepOnItsFirstAndLastFrame()
+    public void SlowEventMovesAtHalfSpeedForTenSeconds()
     {
         UnityEngine.Random.InitState(SeedFor[1]);
         scene.Frame(1f / 60, "Mystery_box_1", "f", "d");
         Assert.Equal(-32f + 0.5f / 60, scene.player.transform.position.x, 4);
-        for (int i = 0; i < 610; i++)
+        for (int i = 1; i < 610; i++)
         {
             scene.Frame(1f / 60, null, "d");
+            if (i == 299)
+            {
+                Assert.Equal(-32f + 2.5f, scene.player.transform.position.x, 2);
+            }
         }
-        Assert.Equal(-32f + 1f / 60, scene.player.transform.position.x, 4);
+        Assert.Equal(-32f + 5f, scene.player.transform.position.x, 1);
     }
 
     [Fact]
