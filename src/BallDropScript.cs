@@ -15,7 +15,7 @@ public class BallDropScript : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
             // ...apply gravity to the ball.
-            ball.GetComponent<Rigidbody>().useGravity = true;
+            ball.useGravity = true;
     }
     // Update is called once per frame
     void Update()
